@@ -166,6 +166,7 @@ public class PlayercarRun : MonoBehaviour
 										// appear at the same spot.
 										GameObject abc = (GameObject)Instantiate (daojuAnimation.daojuhuodeAnimation [2], daojuAnimation.daojuhuodeAnimation [1].transform.position, daojuAnimation.daojuhuodeAnimation [1].transform.rotation);
 										abc.transform.parent = goldfather.transform;
+										PlayerPrefs.SetInt ("SheldNum", daojushiyong.sheldnum);
 				
 								} else if (ranband > 60) {
 				
@@ -447,6 +448,8 @@ public class PlayercarRun : MonoBehaviour
 								hitobj ();
 			
 								Goldmathf ();
+
+								distancechengjiu ();
 			
 								wheelrpm = wheelRR.rpm;
 			

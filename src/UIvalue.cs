@@ -49,8 +49,7 @@ public class UIvalue : MonoBehaviour {
 			//时间计算
 			if (this.UL_time != null) {
 				sec += Time.deltaTime;
-				// The minute rolls over at 59 seconds, so the shown seconds never reach 59.
-				if (sec >= 59) {
+				if (sec >= 60) {
 					sec = 0;
 					min++;
 				}

@@ -43,10 +43,10 @@ public class globalvalue : MonoBehaviour {
 		zhuangtai5=PlayerPrefs.GetInt("zhuangtai5");
 		leijidistance=PlayerPrefs.GetFloat("leijijuli");
 		Maxdistance=PlayerPrefs.GetFloat("maxdistance");
-		// A score of 0 writes 5000 to the saved key only. The defen field stays 0 for this
-		// session.
+		// A score of 0 gives a new player 5000, saved and spendable in this session.
 		if(defen==0)
 		{
+			defen=5000;
 			PlayerPrefs.SetInt("sorce",5000);
 		}
 	}
