@@ -30,6 +30,17 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Engine.ScheduleDestroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { Engine.ScheduleDestroy(obj, t); }
 
+		/// <summary>The components of that type on active scene objects, in creation order.</summary>
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (Component c in Engine.SceneComponents())
+			{
+				if (type.IsInstanceOfType(c) && c.gameObject.activeInHierarchy) found.Add(c);
+			}
+			return found.ToArray();
+		}
+
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? ((Component)target).gameObject;
