@@ -123,7 +123,7 @@ public static class Levels
 		GameObject cam = Obj("Main Camera", null, 8.37f, 0, -6);
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
-		cam.AddComponent<NoiseEffect>();
+		cam.AddComponent<NoiseEffect>().grainIntensityMax = 0;
 		GameObject root = Obj("UI Root (3D)", null);
 		GameObject panel = Obj("Panel", root);
 		UIvalue ui = root.AddComponent<UIvalue>();
