@@ -321,12 +321,12 @@ public static class Levels
 		for (int i = 0; i < 4; i++) map.SkyMaterial[i] = new Material { name = "sky" + (i + 1) };
 		RenderSettings.skybox = map.SkyMaterial[0];
 
-		string[] items = { "jingdeng", "citie", "sheld" };
-		for (int i = 0; i < 3; i++) Button(items[i], hud).AddComponent<daojushiyong>().DJS = (daojushiyong.daojus)i;
 		careffect boost = Button("boost", hud).AddComponent<careffect>();
 		boost.PDU = careffect.powerdownup.UP;
 		boost.jiasu = Obj("jiasu", boost.gameObject);
 		Button("brake", hud).AddComponent<careffect>().PDU = careffect.powerdownup.Down;
+		string[] items = { "jingdeng", "citie", "sheld" };
+		for (int i = 0; i < 3; i++) Button(items[i], hud).AddComponent<daojushiyong>().DJS = (daojushiyong.daojus)i;
 		GameObject pause = Obj("pausepanel", hud);
 		Go("pause", hud, Scene.stopshow).stopUI = pause;
 		Go("fanhuiyouxi", pause, Scene.fanhuiyouxi).stopUI = pause;
