@@ -140,8 +140,11 @@ public class RaceTests : GameTest
 		Assert.InRange(cars.Length, 1, Map.AIcarbothnum + 1);
 		Assert.All(cars, c => Assert.InRange(c.transform.position.z - Bike.transform.position.z, 250f, 270f));
 		Assert.All(cars, c => Assert.InRange(c.transform.position.x, -7f, 6f));
+		float z = cars[0].transform.position.z;
+		Do("wait 1");
+		Assert.Equal(z + cars[0].speed, cars[0].transform.position.z, 1);
 
-		Do("wait 3");
+		Do("wait 2");
 		GameObject alongside = Place(Map.AIcargroup[0], 4, 1, 0);
 		Do("wait 0.1");
 		Assert.True(alongside == null);
