@@ -140,7 +140,6 @@ namespace UnityEngine
 		public int layer;
 		readonly Transform trans;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool register)
 		{

@@ -15,7 +15,6 @@ namespace UnityEngine
 		public Vector3 centerOfMass;
 		Vector3 acceleration, change;
 
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			switch (mode)
@@ -129,11 +128,6 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
 		{
 			return Raycast(origin, direction, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
-		{
-			return Raycast(origin, direction, out hitInfo, distance, DefaultRaycastLayers);
 		}
 
 		/// <summary>The nearest box hit; a collider that holds the ray's start is not hit.</summary>
