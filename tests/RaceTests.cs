@@ -106,6 +106,7 @@ public class RaceTests : GameTest
 	[Fact]
 	public void CoinsAddTenAndFlyUpTheMagnetPullsThemAndPassedOnesAreCleaned()
 	{
+		PlayerPrefs.SetInt("CTnum", 1);
 		Race();
 		Do("wait 3.5");
 		Place(Map.goldgroup[0], 0, 0, 10);
@@ -118,12 +119,12 @@ public class RaceTests : GameTest
 		WaitUntil(() => PlayercarRun.golds == 50, 3);
 
 		GameObject[] aside = Children(Place(Map.goldgroup[2], 0, 0, 15));
-		daojushiyong.Iscitie = true;
-		Do("wait 1");
-		daojushiyong.Iscitie = false;
+		Do("click " + Hud + "citie", "wait 1");
 		Assert.All(aside, c => Assert.True(c == null));
 		Assert.True(PlayercarRun.golds >= 100);
 
+		Do("wait 7");
+		Assert.False(daojushiyong.Iscitie);
 		aside = Children(Place(Map.goldgroup[2], 0, 0, 15));
 		Do("wait 0.2");
 		Assert.All(aside, c => Assert.True(c != null));
@@ -134,6 +135,7 @@ public class RaceTests : GameTest
 	[Fact]
 	public void TrafficSpawnsAheadWithinTheCapCarsAlongsideGoAndAHitCostsPoints()
 	{
+		PlayerPrefs.SetInt("SheldNum", 1);
 		Race();
 		Do("wait 1");
 		AIcar[] cars = Object.FindObjectsOfType(typeof(AIcar)).Cast<AIcar>().ToArray();
@@ -165,7 +167,8 @@ public class RaceTests : GameTest
 		Do("wait 1.2");
 		Assert.Equal(0f, view.projectionMatrix.m01);
 
-		daojushiyong.IsShled = true;
+		Do("click " + Hud + "sheld");
+		Assert.True(daojushiyong.IsShled);
 		int golds = PlayercarRun.golds;
 		Place(Map.AIcargroup[0], 0, 1, 4);
 		Do("wait 0.3");
