@@ -1,6 +1,5 @@
 // The host's part of the game: starts the player, then turns each typed command into the touch,
 // steering or frames a player would give. No game logic lives here.
-using System;
 using System.Globalization;
 using System.Text;
 using UnityEngine;
@@ -36,8 +35,7 @@ public static class Host
 				Input.acceleration = new Vector3(x, 0, 0);
 				return "";
 			case "wait":
-				float seconds = float.Parse(arg, CultureInfo.InvariantCulture);
-				for (int n = (int)Math.Round(seconds / Engine.Step); n > 0 && !Engine.QuitRequested; n--) Engine.Frame();
+				Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
 				return "";
 			case "show": return Show();
 			default: return "unknown command: " + words[0] + "\n";
@@ -60,11 +58,11 @@ public static class Host
 	{
 		StringBuilder s = new StringBuilder();
 		s.AppendLine("level " + Application.loadedLevel);
-		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType(typeof(UILabel)))
+		foreach (UILabel label in Object.FindObjectsOfType(typeof(UILabel)))
 		{
 			if (label.enabled) s.AppendLine(PathOf(label.transform) + " = " + label.text);
 		}
-		foreach (UISprite sprite in UnityEngine.Object.FindObjectsOfType(typeof(UISprite)))
+		foreach (UISprite sprite in Object.FindObjectsOfType(typeof(UISprite)))
 		{
 			if (sprite.enabled) s.AppendLine(PathOf(sprite.transform) + " : " + sprite.spriteName + " " + sprite.fillAmount.ToString("0.##", CultureInfo.InvariantCulture));
 		}

@@ -44,10 +44,10 @@ namespace UnityEngine
 			return g;
 		}
 
-		/// <summary>Runs frames for that much game time at a time scale of 1.</summary>
+		/// <summary>Runs frames for that much game time at a time scale of 1, or until the game quits.</summary>
 		public static void Run(float seconds)
 		{
-			for (int n = (int)Math.Round(seconds / Step); n > 0; n--) Frame();
+			for (int n = (int)Math.Round(seconds / Step); n > 0 && !QuitRequested; n--) Frame();
 		}
 
 		public static void Frame()
