@@ -240,8 +240,11 @@ namespace UnityEngine
 
 		public static GameObject FindWithTag(string tag)
 		{
-			GameObject[] all = FindGameObjectsWithTag(tag);
-			return all.Length > 0 ? all[0] : null;
+			foreach (GameObject g in Engine.Scene())
+			{
+				if (g.tag == tag && g.activeInHierarchy) return g;
+			}
+			return null;
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
