@@ -76,6 +76,7 @@ public class PlayercarRun : MonoBehaviour
 		public bool IsCamerashake = false;
 		float t1 = 0;
 		float times = 0;
+		float lastdistance = 0;
 
 		private void Awake ()
 		{
@@ -320,10 +321,9 @@ public class PlayercarRun : MonoBehaviour
 
 		void distancechengjiu ()
 		{
-				// Each milestone fires only while the total distance is inside a 0.5-unit window;
-				// a frame that skips past the window misses the reward, and several frames inside
-				// it give the reward more than once.
-				if (glv.leijidistance >= 10000 & glv.leijidistance < 10000.5f) {
+				// Each milestone fires once, on the frame the distance passes it: the total is the
+				// saved distance plus this run's, compared with the previous frame's.
+				if (glv.leijidistance + UIvalue.distancevalue >= 10000 & glv.leijidistance + lastdistance < 10000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [1]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -332,7 +332,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 500;
 
 				}
-				if (glv.leijidistance >= 20000 & glv.leijidistance < 20000.5f) {
+				if (glv.leijidistance + UIvalue.distancevalue >= 20000 & glv.leijidistance + lastdistance < 20000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [2]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -341,7 +341,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 1000;
 
 				}
-				if (glv.leijidistance >= 50000 & glv.leijidistance < 50000.5f) {
+				if (glv.leijidistance + UIvalue.distancevalue >= 50000 & glv.leijidistance + lastdistance < 50000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [3]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -350,7 +350,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 2000;
 
 				}
-				if (glv.leijidistance >= 100000 & glv.leijidistance < 100000.5f) {
+				if (glv.leijidistance + UIvalue.distancevalue >= 100000 & glv.leijidistance + lastdistance < 100000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [4]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -359,7 +359,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 5000;
 
 				}
-				if (glv.leijidistance >= 200000 & glv.leijidistance < 200000.5f) {
+				if (glv.leijidistance + UIvalue.distancevalue >= 200000 & glv.leijidistance + lastdistance < 200000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [5]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -368,7 +368,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 10000;
 
 				}
-				if (glv.leijidistance >= 5000000 & glv.leijidistance < 5000000.5f) {
+				if (glv.leijidistance + UIvalue.distancevalue >= 5000000 & glv.leijidistance + lastdistance < 5000000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [6]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -380,7 +380,7 @@ public class PlayercarRun : MonoBehaviour
 				
 
 				//单局距离
-				if (UIvalue.distancevalue >= 2000 & UIvalue.distancevalue < 2001) {
+				if (UIvalue.distancevalue >= 2000 & lastdistance < 2000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [7]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -389,7 +389,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 1000;
 
 				}
-				if (UIvalue.distancevalue >= 5000 & UIvalue.distancevalue < 5001) {
+				if (UIvalue.distancevalue >= 5000 & lastdistance < 5000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [8]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -398,7 +398,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 2000;
 
 				}
-				if (UIvalue.distancevalue >= 10000 & UIvalue.distancevalue < 10001) {
+				if (UIvalue.distancevalue >= 10000 & lastdistance < 10000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [9]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -407,7 +407,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 5000;
 
 				}
-				if (UIvalue.distancevalue >= 30000 & UIvalue.distancevalue < 30001) {
+				if (UIvalue.distancevalue >= 30000 & lastdistance < 30000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [10]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -416,6 +416,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 10000;
 
 				}
+				lastdistance = UIvalue.distancevalue;
 		}
 
 		void hahah ()

@@ -292,12 +292,17 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void PassingTwoThousandInARunPaysAThousandWithItsPopUp()
+	public void PassingMilestonesInARunAndInTotalPaysOnceEachWithItsPopUp()
 	{
+		System.IO.File.WriteAllText(prefs, "leijijuli\t8020\n");
+		Restart(false);
 		Race();
 		Do("wait 4");
 		KeepRight();
 		Bike.transform.position += new Vector3(0, 0, 1990 - UIvalue.distancevalue);
+		Do("wait 0.1");
+		Assert.Equal(500, PlayercarRun.golds);
+		Assert.NotNull(GameObject.Find("/UI Root (3D)/milestone1(Clone)"));
 		int golds = 0;
 		WaitUntil(() =>
 		{
@@ -307,6 +312,13 @@ public class RaceTests : GameTest
 		}, 2);
 		Assert.Equal(golds + 1000, PlayercarRun.golds);
 		Assert.NotNull(GameObject.Find("/UI Root (3D)/milestone7(Clone)"));
+		Do("wait 0.1");
+		Assert.Equal(golds + 1000, PlayercarRun.golds);
+
+		Bike.transform.position += new Vector3(0, 0, 5010 - UIvalue.distancevalue);
+		Do("wait 0.1");
+		Assert.Equal(golds + 3000, PlayercarRun.golds);
+		Assert.NotNull(GameObject.Find("/UI Root (3D)/milestone8(Clone)"));
 	}
 
 	[Fact]
