@@ -106,14 +106,15 @@ public class careffect : MonoBehaviour {
 					
 						playCars.rigidbody.AddForce (Vector3.forward * 10,ForceMode.VelocityChange);
 					
-						// The release case subtracts exactly these amounts (20 and 10). A press
-						// and its release must pair up, or the statics drift away from their base
-						// values.
+						// The release case subtracts exactly these amounts (20 and 10), and only
+						// after a press that got here, so the statics keep their base values.
 						PlayercarRun.forcedrag += 20;
 					PlayercarRun.forcepwoer+=10;
 				break;		
 
 				case false:
+						if(!ISpeedJia)
+							break;
 						ISpeedJia=false;
 						jiasu.SetActive(false);
 						pcr.effect[0].GetComponent<ParticleEmitter> ().minEnergy = 0.2f;

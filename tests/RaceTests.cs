@@ -264,13 +264,16 @@ public class RaceTests : GameTest
 	{
 		Race();
 		MotionBlur blur = GameObject.FindWithTag("MainCamera").GetComponent<MotionBlur>();
-		Do("wait 3.5");
+		Do("wait 0.1");
+		float cruise = PlayercarRun.forcedrag;
+		Do("press " + Hud + "boost", "wait 3.4", "release " + Hud + "boost");
+		Assert.Equal(cruise, PlayercarRun.forcedrag);
 		Assert.InRange(blur.blurAmount, 0.5f, 0.75f);
 		Do("wait 0.5");
 		KeepRight();
 		Do("wait 3");
 		Assert.Equal(0.6f, blur.blurAmount, 2);
-		float v = Bike.rigidbody.velocity.z, cruise = PlayercarRun.forcedrag;
+		float v = Bike.rigidbody.velocity.z;
 		Do("press " + Hud + "boost");
 		Assert.InRange(Bike.rigidbody.velocity.z, v + 9, v + 11);
 		Assert.Equal(cruise + 20, PlayercarRun.forcedrag);
