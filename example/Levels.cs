@@ -130,7 +130,6 @@ public static class Levels
 		ui.UL_jinbi = Label("coins", panel, "");
 		ui.daojishi = new GameObject[4];
 		motoarr moto = Obj("motoarr", null).AddComponent<motoarr>();
-		moto.glv = globalData.GetComponent<globalvalue>();
 		GameObject transition = Effect("transition");
 		int[] prices = { 0, 2000, 3000, 4000, 5000 };
 		GameObject[] stats = new GameObject[5];

@@ -11,8 +11,8 @@ public class motoarr : MonoBehaviour {
 
 
 	void Start() {
-		// glv is only looked up when it is already set in the inspector.
-		if(glv!=null)
+		// glv is looked up when the inspector leaves it empty, as it must for a runtime clone.
+		if(glv==null)
 		{
 			glv=GameObject.Find("globalData(Clone)").GetComponent<globalvalue>();
 		}
