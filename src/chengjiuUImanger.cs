@@ -64,7 +64,7 @@ public class chengjiuUImanger : MonoBehaviour {
 			threecars.SetActive(true);
 			threecars.GetComponent<TweenColor>().enabled=true;
 		}
-		if(GLV.zhuangtai1+GLV.zhuangtai2+GLV.zhuangtai3+GLV.zhuangtai4+GLV.zhuangtai5==2)
+		if(GLV.zhuangtai1+GLV.zhuangtai2+GLV.zhuangtai3+GLV.zhuangtai4+GLV.zhuangtai5>=2)
 		{
 			anycar.SetActive(true);
 			anycar.GetComponent<TweenColor>().enabled=true;

@@ -9,7 +9,7 @@ public class AchievementTests : GameTest
 	[Fact]
 	public void ButtonsAppearForBestDistanceAndBikesOwnedAndAClaimPaysOnceAndIsSaved()
 	{
-		File.WriteAllText(prefs, "sorce\t100\nmaxdistance\t15000\nzhuangtai2\t1\nzhuangtai3\t1\n");
+		File.WriteAllText(prefs, "sorce\t100\nmaxdistance\t15000\nzhuangtai2\t1\nzhuangtai3\t1\nzhuangtai4\t1\n");
 		Restart(false);
 		Do("click /UI Root (3D)/Panel1/chengjiu", "wait 0.1");
 		Assert.NotNull(GameObject.Find(Panel + "gold10000"));
