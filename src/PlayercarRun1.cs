@@ -83,6 +83,7 @@ public class PlayercarRun1 : MonoBehaviour
 		chengjiufather=GameObject.Find("/UI Root (3D)");
 
 		glv=GameObject.Find ("globalData(Clone)").GetComponent<globalvalue>();
+		StartCoroutine(hahah());
  
 	 
 		
@@ -91,10 +92,10 @@ public class PlayercarRun1 : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{   
-	 // A new coroutine is started every frame; each one waits 3 seconds and then runs the
-	 // per-frame body once, so driving logic always lags input by 3 seconds and the number of live
-	 // coroutines grows with frame rate.
-	 StartCoroutine(hahah());
+	 // Once started, hahah runs its body at once and ends, so the driving logic follows input
+	 // in the same frame and no coroutine is left running.
+	 if (istart)
+		 StartCoroutine(hahah());
 	 
 	}
 	
@@ -390,8 +391,9 @@ public class PlayercarRun1 : MonoBehaviour
 	
 	IEnumerator hahah()
 	{
-		    // Before the first coroutine finishes its wait, istart stays false, so triggers and
-		    // collisions are ignored during the opening seconds.
+		    // Only the coroutine from Start waits; until it finishes, istart stays false, so
+		    // triggers and collisions are ignored during the opening seconds.
+		    if (!istart)
 		    yield return new WaitForSeconds(3);
 			// After this line istart is true, so the check below always passes; the brake-torque
 			// block further down, guarded by !istart, never runs from here.
