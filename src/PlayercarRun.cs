@@ -251,7 +251,7 @@ public class PlayercarRun : MonoBehaviour
 		{
 				if (IsCollNpc == true) {
 						g1 += 10;
-						if (g1 < CollNpc ()) {
+						if (g1 <= CollNpc ()) {
 								
 								PlayercarRun.golds -= 10;
 						}
@@ -504,14 +504,16 @@ public class PlayercarRun : MonoBehaviour
 										if (Input.acceleration.x >= 0.3f) {
 						
 												if (Soundctrl.breakcar.isPlaying == false) {
-														GameObject.FindWithTag ("players").GetComponent<PlayercarRun> ().TRbrake1.enabled = true;
+														Soundctrl.breakcar.Play ();
 												}
+												GameObject.FindWithTag ("players").GetComponent<PlayercarRun> ().TRbrake1.enabled = true;
 												GameObject.FindWithTag ("players").GetComponent<PlayercarRun> ().TRbrake2.enabled = true;
 										} else if (Input.acceleration.x <= -0.3f) {
 
 												if (Soundctrl.breakcar.isPlaying == false) {
-														GameObject.FindWithTag ("players").GetComponent<PlayercarRun> ().TRbrake1.enabled = true; 
+														Soundctrl.breakcar.Play ();
 												}
+												GameObject.FindWithTag ("players").GetComponent<PlayercarRun> ().TRbrake1.enabled = true; 
 												GameObject.FindWithTag ("players").GetComponent<PlayercarRun> ().TRbrake2.enabled = true;
 										} else if (Input.acceleration.x <= 0.1f & PlayercarRun.golds > 0) {
 												GameObject.FindWithTag ("players").GetComponent<PlayercarRun> ().TRbrake1.enabled = false; 

@@ -470,16 +470,18 @@ public class PlayercarRun1 : MonoBehaviour
 					   {  
 						         if(!Soundctrl.breakcar.isPlaying)
 						 {
-				             GameObject.FindWithTag("players").GetComponent<PlayercarRun>().TRbrake1.enabled=true;
+				             Soundctrl.breakcar.Play ();
 						        }
+					   GameObject.FindWithTag("players").GetComponent<PlayercarRun>().TRbrake1.enabled=true;
 					   GameObject.FindWithTag("players").GetComponent<PlayercarRun>().TRbrake2.enabled=true;
 					   
 					   }else if(Input .acceleration.x<=-0.3f )
 					   {  
 						         if(!Soundctrl.breakcar.isPlaying)
 						 {
-						       GameObject.FindWithTag("players").GetComponent<PlayercarRun>().TRbrake1.enabled=true;
+						       Soundctrl.breakcar.Play ();
 						        }
+					    GameObject.FindWithTag("players").GetComponent<PlayercarRun>().TRbrake1.enabled=true;
 					    GameObject.FindWithTag("players").GetComponent<PlayercarRun>().TRbrake2.enabled=true;
 					    
 					   }else if(Input .acceleration.x<=0.1f  &golds>0)

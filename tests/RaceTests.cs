@@ -152,8 +152,8 @@ public class RaceTests : GameTest
 		Assert.True(alongside == null);
 
 		Bike.transform.position += new Vector3(0, 0, 3000);
-		PlayercarRun.golds = 1000;
 		Do("wait 0.1");
+		PlayercarRun.golds = 1000;
 		Camera view = GameObject.FindWithTag("MainCamera").GetComponent<Camera>();
 		float m01 = view.projectionMatrix.m01;
 		int penalty = (int)UIvalue.distancevalue / 50 / 10 * 10;
