@@ -52,11 +52,11 @@ public class careffect : MonoBehaviour {
 					playCars=GameObject.FindWithTag("players");
 					pcr=playCars.GetComponent<PlayercarRun>();
 			}
-			if(PlayercarRun.istart)
+			if(PlayercarRun.istart&PDU==powerdownup.UP)
 			{
-				// ISjiasu is static, so every careffect instance reads the same flag. Blur rises
-				// 0.1 per second while it is set and falls 0.2 per second otherwise, clamped to
-				// the range 0.1 to 0.6.
+				// ISjiasu is static and the blur is shared, so only the boost button drives them.
+				// Blur rises 0.1 per second while it is set and falls 0.2 per second otherwise,
+				// clamped to the range 0.1 to 0.6.
 				switch(ISjiasu)
 				{
 				case false:
