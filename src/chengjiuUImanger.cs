@@ -74,34 +74,33 @@ public class chengjiuUImanger : MonoBehaviour {
 	{
 				if (chengjiuUI.c1== 1)
 			{
-			// Color takes components from 0 to 1, so values like 55 and 255 go far beyond that
-			// range.
-			Destroy(BT10000.GetComponent <BoxCollider> ());BT10000.GetComponent<TweenColor>().from=new Color(55,255,0,255);}
+			// Color32 takes components from 0 to 255, so this is green.
+			Destroy(BT10000.GetComponent <BoxCollider> ());BT10000.GetComponent<TweenColor>().from=new Color32(55,255,0,255);}
 				if (chengjiuUI.c2 == 1)
 			{
 			Destroy(bt20000.GetComponent <BoxCollider> ());
-			bt20000.GetComponent<TweenColor>().from=new Color(55,255,0,255);
+			bt20000.GetComponent<TweenColor>().from=new Color32(55,255,0,255);
 			}
 				if (chengjiuUI.c5== 1)
 			{
-			Destroy(bt50000.GetComponent < BoxCollider > ());bt50000.GetComponent<TweenColor>().from=new Color(55,255,0,255);}
+			Destroy(bt50000.GetComponent < BoxCollider > ());bt50000.GetComponent<TweenColor>().from=new Color32(55,255,0,255);}
 				if (chengjiuUI.c10== 1)
 			{
-			Destroy(bt100000.GetComponent <BoxCollider> ());bt100000.GetComponent<TweenColor>().from=new Color(55,255,0,255);}
+			Destroy(bt100000.GetComponent <BoxCollider> ());bt100000.GetComponent<TweenColor>().from=new Color32(55,255,0,255);}
 				if (chengjiuUI.c20== 1)
 			{
-			Destroy(bt200000.GetComponent < BoxCollider > ());bt200000.GetComponent<TweenColor>().from=new Color(55,255,0,255);
+			Destroy(bt200000.GetComponent < BoxCollider > ());bt200000.GetComponent<TweenColor>().from=new Color32(55,255,0,255);
 			}
 				if (chengjiuUI.c500== 1)
 			{
-			Destroy(bt5000000.GetComponent < BoxCollider > ());bt5000000.GetComponent<TweenColor>().from=new Color(55,255,0,255);}
+			Destroy(bt5000000.GetComponent < BoxCollider > ());bt5000000.GetComponent<TweenColor>().from=new Color32(55,255,0,255);}
 				if (chengjiuUI.canycar== 1)
 			{
-			Destroy(anycar.GetComponent <BoxCollider> ());anycar.GetComponent<TweenColor>().from=new Color(55,255,0,255);
+			Destroy(anycar.GetComponent <BoxCollider> ());anycar.GetComponent<TweenColor>().from=new Color32(55,255,0,255);
 			}
 				if (chengjiuUI.cthreecar== 1)
 			{
-			Destroy(threecars.GetComponent < BoxCollider > ());threecars.GetComponent<TweenColor>().from=new Color(55,255,0,255);
+			Destroy(threecars.GetComponent < BoxCollider > ());threecars.GetComponent<TweenColor>().from=new Color32(55,255,0,255);
 			}
 				}
 		}
