@@ -16,9 +16,11 @@ public class loadingrun : MonoBehaviour {
 	
 	}
 	IEnumerator runload(){
-		// Rotates by 1 degree, waits one frame, rotates 1 degree more, then stops.
+		// Rotates by 1 degree, waits one frame, rotates 1 degree more, and again while loading.
+		while(true){
 		transform.Rotate((Vector3.up*1f),Space.Self);
 		yield return 1;
 		transform.Rotate((Vector3.up*1f),Space.Self);
+		}
 	}
 }
