@@ -323,7 +323,9 @@ public class PlayercarRun : MonoBehaviour
 		{
 				// Each milestone fires once, on the frame the distance passes it: the total is the
 				// saved distance plus this run's, compared with the previous frame's.
-				if (glv.leijidistance + UIvalue.distancevalue >= 10000 & glv.leijidistance + lastdistance < 10000) {
+				float total = glv.leijidistance + UIvalue.distancevalue;
+				float lasttotal = glv.leijidistance + lastdistance;
+				if (total >= 10000 & lasttotal < 10000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [1]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -332,7 +334,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 500;
 
 				}
-				if (glv.leijidistance + UIvalue.distancevalue >= 20000 & glv.leijidistance + lastdistance < 20000) {
+				if (total >= 20000 & lasttotal < 20000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [2]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -341,7 +343,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 1000;
 
 				}
-				if (glv.leijidistance + UIvalue.distancevalue >= 50000 & glv.leijidistance + lastdistance < 50000) {
+				if (total >= 50000 & lasttotal < 50000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [3]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -350,7 +352,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 2000;
 
 				}
-				if (glv.leijidistance + UIvalue.distancevalue >= 100000 & glv.leijidistance + lastdistance < 100000) {
+				if (total >= 100000 & lasttotal < 100000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [4]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -359,7 +361,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 5000;
 
 				}
-				if (glv.leijidistance + UIvalue.distancevalue >= 200000 & glv.leijidistance + lastdistance < 200000) {
+				if (total >= 200000 & lasttotal < 200000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [5]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
@@ -368,7 +370,7 @@ public class PlayercarRun : MonoBehaviour
 						PlayercarRun.golds += 10000;
 
 				}
-				if (glv.leijidistance + UIvalue.distancevalue >= 5000000 & glv.leijidistance + lastdistance < 5000000) {
+				if (total >= 5000000 & lasttotal < 5000000) {
 						chengjiugold = (GameObject)Instantiate (goldarr [6]);
 						chengjiugold.transform.parent = chengjiufather.transform;
 						chengjiugold.transform.position = chengjiubothpoint.position;
