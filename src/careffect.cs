@@ -41,8 +41,6 @@ public class careffect : MonoBehaviour {
 	void Update ()
 	{
 
-		const bool IsPause=true;
-
 		time +=Time.deltaTime;
 		if(PlayercarRun.golds>-1)
 		{
@@ -66,9 +64,7 @@ public class careffect : MonoBehaviour {
 					{
 						Dymohu.blurAmount=0.1f;}
 					break;
-				// IsPause is a constant true, so this case is simply the true branch of the
-				// switch.
-				case IsPause:
+				case true:
 				
 					Dymohu.blurAmount+=0.1f*Time.deltaTime;
 					if(Dymohu.blurAmount>=0.6f)

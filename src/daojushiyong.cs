@@ -52,7 +52,7 @@ public class daojushiyong : MonoBehaviour {
 					playcarrun=GameObject.FindWithTag("players").GetComponent<PlayercarRun>();}
 
 		//控制启动
-		switch(PlayercarRun.istart=(1==0?false:(PlayercarRun.golds>0)))
+		switch(PlayercarRun.istart=PlayercarRun.golds>0)
 		{
 			case true :
 
@@ -140,7 +140,7 @@ public class daojushiyong : MonoBehaviour {
 	private void OnClick()
 	{
 		//控制启动
-		switch(PlayercarRun.istart=(1==0?false:(PlayercarRun.golds>0)))
+		switch(PlayercarRun.istart=PlayercarRun.golds>0)
 		{
 			case true :
 				//每种道具分别处理
