@@ -127,7 +127,7 @@ public class PlayercarRun : MonoBehaviour
 				if (istart == true) {
 					
 						if (other.gameObject.tag == "gold") {
-								GameObject effects = (GameObject)Instantiate (effect [1] as GameObject, other.gameObject.transform.position, Quaternion.identity);
+								GameObject effects = (GameObject)Instantiate (effect [1], other.gameObject.transform.position, Quaternion.identity);
 								effects.transform.parent = transform;
 								Soundctrl.gold.Play ();
 								Destroy (other.gameObject);
@@ -211,7 +211,7 @@ public class PlayercarRun : MonoBehaviour
 								colliderNum += 1;
 								IsCamerashake = true;
 								
-								GameObject abs = (GameObject)Instantiate (effect [7] as GameObject, transform.position, effect [7].transform.rotation);
+								GameObject abs = (GameObject)Instantiate (effect [7], transform.position, effect [7].transform.rotation);
 								abs.transform.parent = gameObject.transform;
 
 								//扣分显示

@@ -9,7 +9,7 @@ public class UIvalue : MonoBehaviour {
 	void Start () {
 		
 		playercar = GameObject.FindWithTag ("players");
-		if (this.UL_huoyanAnimation != (GameObject)null) {
+		if (this.UL_huoyanAnimation != null) {
 			UL_huoyanAnimation.GetComponent<UISprite> ().enabled = false;
 		}
 		// leftprogress is assumed to be assigned whenever rightprogress is.
@@ -43,7 +43,7 @@ public class UIvalue : MonoBehaviour {
 			print ("show");
 			//速度显示
 			if (this.UL_LED != null) {
-				UL_LED.text = (Mathf.Round (playercar.rigidbody.velocity.z)).ToString ();
+				UL_LED.text = Mathf.Round (playercar.rigidbody.velocity.z).ToString ();
 			}
 			
 			//时间计算
@@ -55,7 +55,7 @@ public class UIvalue : MonoBehaviour {
 				}
 				time = min.ToString () + "'" + Mathf.Round (sec) + "s";
 				UL_time.text = time;
-				(GameObject.Find ("globalData(Clone)").GetComponent<globalvalue> ()).times = time;
+				GameObject.Find ("globalData(Clone)").GetComponent<globalvalue> ().times = time;
 			}
 			
 			
@@ -65,9 +65,9 @@ public class UIvalue : MonoBehaviour {
 				distancevalue = Vector3.Distance (playercar.transform.position, startposition.transform.position);
 				UL_distance.text = Mathf.Round (distancevalue).ToString ();
 				
-				if (distancevalue >= (GameObject.Find ("globalData(Clone)").GetComponent<globalvalue> ()).Maxdistance) {
+				if (distancevalue >= GameObject.Find ("globalData(Clone)").GetComponent<globalvalue> ().Maxdistance) {
 					GameObject.Find ("globalData(Clone)").GetComponent<globalvalue> ().Maxdistance = distancevalue;
-					PlayerPrefs.SetFloat ("maxdistance", (GameObject.Find ("globalData(Clone)").GetComponent<globalvalue> ()).Maxdistance);
+					PlayerPrefs.SetFloat ("maxdistance", GameObject.Find ("globalData(Clone)").GetComponent<globalvalue> ().Maxdistance);
 				}
 				
 
@@ -94,7 +94,7 @@ public class UIvalue : MonoBehaviour {
 
 			}
 			//腾笼效果
-			if (this.UL_huoyanAnimation != (GameObject)null) {
+			if (this.UL_huoyanAnimation != null) {
 				
 				if (npccars >= 50) {
 					UL_huoyanAnimation.GetComponent<UISprite> ().enabled = true;

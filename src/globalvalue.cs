@@ -91,7 +91,7 @@ public class globalvalue : MonoBehaviour {
 				{c4.enabled=true;}
 				if(!c5.enabled)
 				{c5.enabled=true;}}
-			GameObject[] Npcs=(GameObject[])GameObject.FindGameObjectsWithTag("npc");
+			GameObject[] Npcs=GameObject.FindGameObjectsWithTag("npc");
 			foreach(GameObject npc in Npcs)
 			{
 				AudioSource npcaud=npc.GetComponent<AudioSource>();
@@ -103,7 +103,7 @@ public class globalvalue : MonoBehaviour {
 					{
 						npcaud.enabled=true;}}}
 			
-			GameObject[] audios=(GameObject[])GameObject.FindGameObjectsWithTag("audio");
+			GameObject[] audios=GameObject.FindGameObjectsWithTag("audio");
 			foreach (GameObject ac1 in audios)
 			{AudioSource au=ac1.GetComponent<AudioSource>();
 				if(au!=null&&!au.isPlaying)
@@ -140,7 +140,7 @@ public class globalvalue : MonoBehaviour {
 				{c4.enabled=false;}
 				if(c5.enabled)
 				{c5.enabled=false;}}
-			GameObject[] Npcs=(GameObject[])GameObject.FindGameObjectsWithTag("npc");
+			GameObject[] Npcs=GameObject.FindGameObjectsWithTag("npc");
 			foreach(GameObject npc in Npcs)
 			{
 				AudioSource npcaud=npc.GetComponent<AudioSource>();
@@ -154,7 +154,7 @@ public class globalvalue : MonoBehaviour {
 						
 					}}}
 			
-			GameObject[] audios=(GameObject[])GameObject.FindGameObjectsWithTag("audio");
+			GameObject[] audios=GameObject.FindGameObjectsWithTag("audio");
 			foreach (GameObject ac1 in audios)
 			{AudioSource au=ac1.GetComponent<AudioSource>();
 				if(au!=null)

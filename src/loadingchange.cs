@@ -15,7 +15,7 @@ public class loadingchange : MonoBehaviour {
 	void Update () {
 		// Update can run before the coroutine has set asyo; progress is shown as a whole percent,
 		// e.g. 0.456 gives 46%.
-		float ssss=Mathf.Round((asyo.progress*100f));
+		float ssss=Mathf.Round(asyo.progress*100f);
 		ooo.text=ssss+"%";
 		print(ssss);
 	}

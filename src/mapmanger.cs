@@ -165,7 +165,7 @@ public class mapmanger : MonoBehaviour {
 		int nums=Random.Range(0,4);
 		// When the roll matches the current sky, this call does nothing and the sky stays as it
 		// is.
-		if((RenderSettings.skybox).name==(SkyMaterial[nums]).name){
+		if(RenderSettings.skybox.name==SkyMaterial[nums].name){
 			return ;
 		}
 		
