@@ -570,10 +570,9 @@ public class PlayercarRun : MonoBehaviour
 								t1 += Time.deltaTime;
 			
 								//镜头移动效果
-								Matrix4x4 matrix4x41;
 								// The shake starts from the projection saved in Start, so the view
 								// does not drift from frame to frame.
-								matrix4x41 = originalProjection;
+								Matrix4x4 matrix4x41 = originalProjection;
 								matrix4x41.m01 += Mathf.Sin (Time.time * 25f) * 0.1f;
 								matrix4x41.m10 += Mathf.Sin (Time.time * 25f) * 0.1f;
 								firstcamera.projectionMatrix = matrix4x41;
@@ -601,8 +600,7 @@ public class PlayercarRun : MonoBehaviour
 		{
 				// The integer product is divided by 50; for example distance 1000 with colliderNum
 				// 2 gives 1000*3/50 = 60.
-				int jishaufen = (int)UIvalue.distancevalue * (colliderNum * 1 + 1) / 50;
-				return jishaufen;
+				return (int)UIvalue.distancevalue * (colliderNum + 1) / 50;
 		}
 
 }

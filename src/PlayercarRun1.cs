@@ -179,7 +179,7 @@ public class PlayercarRun1 : MonoBehaviour
 			{ 
                       IsCollNpc=true;
                       CollnpcNUm++;
-					  Handheld.Vibrate ();;
+					  Handheld.Vibrate ();
 					  colliderNum++; 
 				      IsCamerashake=true;
 					  GameObject g2=(GameObject)Instantiate(effect[7],transform .position ,effect[7].transform.rotation); 
@@ -402,8 +402,6 @@ public class PlayercarRun1 : MonoBehaviour
 		   if (istart )    
 		   {
 			                        
-		    // range is read but not used.
-		    float range = rigidbody.velocity.z;  
 	  
 			// Forward push only while fewer than 50 traffic cars have been counted; Start resets
 			// the count to zero.
@@ -558,9 +556,8 @@ public class PlayercarRun1 : MonoBehaviour
 	}
 
 	int CollNpc()
-	{ 	int a=0;
-		 
-		 return a;
+	{
+		return 0;
 	}
 
 

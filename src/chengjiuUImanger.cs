@@ -26,7 +26,6 @@ public class chengjiuUImanger : MonoBehaviour {
 		// Claimed buttons have their colliders removed first. The unlock checks below only
 		// activate a button and start its tween.
 		alreadybutton();
-		BoxCollider a=gameObject.GetComponent<BoxCollider>();
 		//真实游戏过程中使用
 		if(GLV.Maxdistance>10000)
 		{

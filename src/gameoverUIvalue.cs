@@ -29,8 +29,6 @@ public class gameoverUIvalue : MonoBehaviour {
 		
 	}
 	private int finalgold (int distrance){
-		int fegold;
-		fegold=distrance/2;
-		return fegold;
+		return distrance/2;
 	}
 }

@@ -9,7 +9,7 @@ public class instantiateget : MonoBehaviour {
 		// Needs an object named "globalData(Clone)" in the scene, or this line throws.
 		glv=GameObject.Find("globalData(Clone)").GetComponent<globalvalue>();
 		// The selected car is spawned at a fixed start position, just below ground level.
-		GameObject pre =(GameObject) Instantiate(glv.Selectcarend,new Vector3(0f,-0.01f,-477.509f),Quaternion.identity);
+		Instantiate(glv.Selectcarend,new Vector3(0f,-0.01f,-477.509f),Quaternion.identity);
 		
 	}
 	
