@@ -47,7 +47,7 @@ public class globalvalue : MonoBehaviour {
 		if(defen==0)
 		{
 			defen=5000;
-			PlayerPrefs.SetInt("sorce",5000);
+			PlayerPrefs.SetInt("sorce",defen);
 		}
 	}
 	
