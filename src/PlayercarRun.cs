@@ -87,7 +87,7 @@ public class PlayercarRun : MonoBehaviour
 		void Start ()
 		{
 				// istart is static, so it would carry over from a previous run; clearing it here
-				// keeps pickups and hits ignored until hahah sets it again.
+				// keeps pickups and hits ignored until drive sets it again.
 				if (istart == true) {
 						istart = false;
 				}
@@ -118,7 +118,7 @@ public class PlayercarRun : MonoBehaviour
 		// Update is called once per frame
 		void Update ()
 		{
-				hahah ();
+				drive ();
 
 		}
 
@@ -421,7 +421,7 @@ public class PlayercarRun : MonoBehaviour
 				lastdistance = UIvalue.distancevalue;
 		}
 
-		void hahah ()
+		void drive ()
 		{
 				// The car stays still for about three seconds, matching the camera orbit in
 				// camerashetup.

@@ -83,7 +83,7 @@ public class PlayercarRun1 : MonoBehaviour
 		chengjiufather=GameObject.Find("/UI Root (3D)");
 
 		glv=GameObject.Find ("globalData(Clone)").GetComponent<globalvalue>();
-		StartCoroutine(hahah());
+		StartCoroutine(drive());
  
 	 
 		
@@ -92,10 +92,10 @@ public class PlayercarRun1 : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{   
-	 // Once started, hahah runs its body at once and ends, so the driving logic follows input
+	 // Once started, drive runs its body at once and ends, so the driving logic follows input
 	 // in the same frame and no coroutine is left running.
 	 if (istart)
-		 StartCoroutine(hahah());
+		 StartCoroutine(drive());
 	 
 	}
 	
@@ -389,7 +389,7 @@ public class PlayercarRun1 : MonoBehaviour
  
  
 	
-	IEnumerator hahah()
+	IEnumerator drive()
 	{
 		    // Only the coroutine from Start waits; until it finishes, istart stays false, so
 		    // triggers and collisions are ignored during the opening seconds.
