@@ -31,7 +31,7 @@ public class Changesence : MonoBehaviour
     /// <summary>
     /// Mirrors whether the pause UI is up so other scripts can read the paused state.
     /// </summary>
-    public static bool sss = false;
+    public static bool ISpause = false;
     public senceIn sencein = senceIn.carseclectsfanhui;
     public GameObject stopUI;
     private globalvalue glv;
@@ -61,12 +61,12 @@ public class Changesence : MonoBehaviour
             if (stopUI.activeSelf)
             {
                 Time.timeScale = 0;
-                sss = true;
+                ISpause = true;
             }
             else
             {
                 Time.timeScale = 1;
-                sss = false;
+                ISpause = false;
             }
         }
         // Loading the Android class is what sets isexit; until then appquitenter cannot quit on

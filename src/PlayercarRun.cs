@@ -461,7 +461,7 @@ public class PlayercarRun : MonoBehaviour
 			
 								if (keytest) {
 										//转向			
-										if (Changesence.sss == false) {
+										if (Changesence.ISpause == false) {
 												transform.localEulerAngles = Vector3.forward * -20 * Input.GetAxis ("Horizontal");
 					
 												transform.Translate (Vector3.right * changelevel_control * Input.GetAxis ("Horizontal"), Space.World);
@@ -496,7 +496,7 @@ public class PlayercarRun : MonoBehaviour
 										}
 								} else {
 
-										if (Changesence.sss == false) {
+										if (Changesence.ISpause == false) {
 												transform.localEulerAngles = Vector3.forward * -25 * Input.acceleration.x;
 												transform.Translate (Vector3.right * changelevel_control * Input.acceleration.x, Space.World);
 					
