@@ -63,7 +63,7 @@ public class PlayercarRun : MonoBehaviour
 		//npc碰撞
 		private bool IsCollNpc = false;
 		private int CollnpcNUm = 0;
-		private int g1;
+		private int penaltypaid;
 
 
 
@@ -244,23 +244,23 @@ public class PlayercarRun : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Called once per frame after a hit and takes 10 points each frame until g1 reaches
-		/// CollNpc(); the penalty is paid out over several frames, not all at once.
+		/// Called once per frame after a hit and takes 10 points each frame until penaltypaid
+		/// reaches CollNpc(); the penalty is paid out over several frames, not all at once.
 		/// </summary>
 		void Goldmathf ()
 		{
 				if (IsCollNpc == true) {
-						g1 += 10;
-						if (g1 <= CollNpc ()) {
+						penaltypaid += 10;
+						if (penaltypaid <= CollNpc ()) {
 								
 								PlayercarRun.golds -= 10;
 						}
 						// CollNpc() is computed again each frame from the current distance, so the
 						// target rises while the car keeps moving.
-						if (g1 >= CollNpc ()) {
+						if (penaltypaid >= CollNpc ()) {
 								IsCollNpc = false;
 								CollnpcNUm = 0;
-								g1 = 0;
+								penaltypaid = 0;
 								
 						}
 						print (CollNpc ().ToString ());

@@ -38,7 +38,7 @@ public class PlayercarRun1 : MonoBehaviour
 	public static float forcedrag=34.1f;
 	bool IsCollNpc;
      private int CollnpcNUm;
-	 private int g1=0;
+	 private int penaltypaid=0;
 	 
 	 //摄像机震动定义变量
 	 public AndroidJavaClass AndriodClass;
@@ -213,20 +213,20 @@ public class PlayercarRun1 : MonoBehaviour
 	{
 		if (IsCollNpc )
 		{   
-			g1+=10;
+			penaltypaid+=10;
 			
-		 // CollNpc always returns 0, so g1, which is 10 after the first step, is never below it;
-		 // the penalty below is skipped and the state is reset on the first call.
-		 if (g1<  CollNpc() )
+		 // CollNpc always returns 0, so penaltypaid, which is 10 after the first step, is never below
+		 // it; the penalty below is skipped and the state is reset on the first call.
+		 if (penaltypaid<  CollNpc() )
 		 {
 			 
 			   golds-=10; 
 		 } 
-		 if (g1>=  CollNpc() )
+		 if (penaltypaid>=  CollNpc() )
 		 {
 		 	  IsCollNpc=false;
 			  CollnpcNUm=0;
-			  g1=0; 	   
+			  penaltypaid=0; 	   
 		 }
 			print (CollNpc().ToString()); 
 		}
