@@ -156,8 +156,8 @@ public class PlayercarRun : MonoBehaviour
 								if (ranband <= 30) {
 										daojushiyong.JDnum += 1;
 					
-										GameObject abd = (GameObject)Instantiate (daojuAnimation.daojuhuodeAnimation [1], daojuAnimation.daojuhuodeAnimation [1].transform.position, daojuAnimation.daojuhuodeAnimation [1].transform.rotation);
-										abd.transform.parent = goldfather.transform;
+										GameObject jindenganim = (GameObject)Instantiate (daojuAnimation.daojuhuodeAnimation [1], daojuAnimation.daojuhuodeAnimation [1].transform.position, daojuAnimation.daojuhuodeAnimation [1].transform.rotation);
+										jindenganim.transform.parent = goldfather.transform;
 										PlayerPrefs.SetInt ("jindengnum", daojushiyong.JDnum);
 					
 								} else if (ranband > 30 & ranband <= 60) {
@@ -165,14 +165,14 @@ public class PlayercarRun : MonoBehaviour
 										// The shield and citie animations are placed at the
 										// position and rotation of animation [1], so all three
 										// appear at the same spot.
-										GameObject abc = (GameObject)Instantiate (daojuAnimation.daojuhuodeAnimation [2], daojuAnimation.daojuhuodeAnimation [1].transform.position, daojuAnimation.daojuhuodeAnimation [1].transform.rotation);
-										abc.transform.parent = goldfather.transform;
+										GameObject sheldanim = (GameObject)Instantiate (daojuAnimation.daojuhuodeAnimation [2], daojuAnimation.daojuhuodeAnimation [1].transform.position, daojuAnimation.daojuhuodeAnimation [1].transform.rotation);
+										sheldanim.transform.parent = goldfather.transform;
 										PlayerPrefs.SetInt ("SheldNum", daojushiyong.sheldnum);
 				
 								} else if (ranband > 60) {
 				
-										GameObject abe = (GameObject)Instantiate (daojuAnimation.daojuhuodeAnimation [0], daojuAnimation.daojuhuodeAnimation [1].transform.position, daojuAnimation.daojuhuodeAnimation [1].transform.rotation);
-										abe.transform.parent = goldfather.transform;
+										GameObject citieanim = (GameObject)Instantiate (daojuAnimation.daojuhuodeAnimation [0], daojuAnimation.daojuhuodeAnimation [1].transform.position, daojuAnimation.daojuhuodeAnimation [1].transform.rotation);
+										citieanim.transform.parent = goldfather.transform;
 										daojushiyong.CTnum += 1;
 										PlayerPrefs.SetInt ("CTnum", daojushiyong.CTnum);
 				
@@ -211,8 +211,8 @@ public class PlayercarRun : MonoBehaviour
 								colliderNum += 1;
 								IsCamerashake = true;
 								
-								GameObject abs = (GameObject)Instantiate (effect [7], transform.position, effect [7].transform.rotation);
-								abs.transform.parent = gameObject.transform;
+								GameObject hiteffect = (GameObject)Instantiate (effect [7], transform.position, effect [7].transform.rotation);
+								hiteffect.transform.parent = gameObject.transform;
 
 								//扣分显示
 								GameObject go = (GameObject)Instantiate (goldarr [11]);
@@ -228,10 +228,10 @@ public class PlayercarRun : MonoBehaviour
 				
 				
 								//碰撞特效
-								GameObject effectchengjiu = (GameObject)Instantiate (effect [3]);
+								GameObject colleffect = (GameObject)Instantiate (effect [3]);
 								if (carshuxing.lifes > 0) {
 				
-										effectchengjiu.transform.parent = GameObject.Find ("/UI Root (3D)/Camera/Panel").transform;
+										colleffect.transform.parent = GameObject.Find ("/UI Root (3D)/Camera/Panel").transform;
 								}
 								
 				
@@ -572,17 +572,17 @@ public class PlayercarRun : MonoBehaviour
 								//镜头移动效果
 								// The shake starts from the projection saved in Start, so the view
 								// does not drift from frame to frame.
-								Matrix4x4 matrix4x41 = originalProjection;
-								matrix4x41.m01 += Mathf.Sin (Time.time * 25f) * 0.1f;
-								matrix4x41.m10 += Mathf.Sin (Time.time * 25f) * 0.1f;
-								firstcamera.projectionMatrix = matrix4x41;
+								Matrix4x4 fov1 = originalProjection;
+								fov1.m01 += Mathf.Sin (Time.time * 25f) * 0.1f;
+								fov1.m10 += Mathf.Sin (Time.time * 25f) * 0.1f;
+								firstcamera.projectionMatrix = fov1;
 								// After 1 second of shaking, m01 and m10 are set to 0, not back to
 								// the saved values.
 								if (t1 > 1) {
 				
-										matrix4x41.m01 = 0;
-										matrix4x41.m10 = 0;
-										firstcamera.projectionMatrix = matrix4x41;
+										fov1.m01 = 0;
+										fov1.m10 = 0;
+										firstcamera.projectionMatrix = fov1;
 										t1 = 0;
 										IsCamerashake = false;
 								}
