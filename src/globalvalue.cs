@@ -72,14 +72,14 @@ public class globalvalue : MonoBehaviour {
 					break;}
 			GameObject camaudio=GameObject.Find("Camera/audio");
 			if(camaudio!=null)
-			{	Component[] cmak=camaudio.GetComponents(typeof(AudioSource));
+			{	Component[] camsources=camaudio.GetComponents(typeof(AudioSource));
 				// Camera/audio is assumed to hold at least five AudioSources. With fewer, the
 				// indexing throws.
-				AudioSource c1=(AudioSource)cmak[0];
-				AudioSource c2=(AudioSource)cmak[1];
-				AudioSource c3=(AudioSource)cmak[2];
-				AudioSource c4=(AudioSource)cmak[3];
-				AudioSource c5=(AudioSource)cmak[4];
+				AudioSource c1=(AudioSource)camsources[0];
+				AudioSource c2=(AudioSource)camsources[1];
+				AudioSource c3=(AudioSource)camsources[2];
+				AudioSource c4=(AudioSource)camsources[3];
+				AudioSource c5=(AudioSource)camsources[4];
 				
 				if(!c1.enabled)
 				{c1.enabled=true;}
@@ -123,12 +123,12 @@ public class globalvalue : MonoBehaviour {
 			
 			GameObject camaudio=GameObject.Find("Camera/audio");
 			if(camaudio!=null)
-			{	Component[] cmak=camaudio.GetComponents(typeof(AudioSource));
-				AudioSource c1=(AudioSource)cmak[0];
-				AudioSource c2=(AudioSource)cmak[1];
-				AudioSource c3=(AudioSource)cmak[2];
-				AudioSource c4=(AudioSource)cmak[3];
-				AudioSource c5=(AudioSource)cmak[4];
+			{	Component[] camsources=camaudio.GetComponents(typeof(AudioSource));
+				AudioSource c1=(AudioSource)camsources[0];
+				AudioSource c2=(AudioSource)camsources[1];
+				AudioSource c3=(AudioSource)camsources[2];
+				AudioSource c4=(AudioSource)camsources[3];
+				AudioSource c5=(AudioSource)camsources[4];
 				
 				if(c1.enabled)
 				{c1.enabled=false;}

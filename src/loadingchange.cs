@@ -15,9 +15,9 @@ public class loadingchange : MonoBehaviour {
 	void Update () {
 		// Update can run before the coroutine has set asyo; progress is shown as a whole percent,
 		// e.g. 0.456 gives 46%.
-		float ssss=Mathf.Round(asyo.progress*100f);
-		ooo.text=ssss+"%";
-		print(ssss);
+		float percent=Mathf.Round(asyo.progress*100f);
+		ooo.text=percent+"%";
+		print(percent);
 	}
 	IEnumerator loading()
 

@@ -116,37 +116,37 @@ public class mapmanger : MonoBehaviour {
 			AIcarbothnum=2;
 		}
 		
-		GameObject[] aaa=GameObject.FindGameObjectsWithTag("npc");
-		foreach(GameObject golds in aaa){
-			AIcar bbb=golds.GetComponent<AIcar>();
+		GameObject[] npcs=GameObject.FindGameObjectsWithTag("npc");
+		foreach(GameObject npc in npcs){
+			AIcar aicar=npc.GetComponent<AIcar>();
 			// The count is capped at AIcarbothnum + 1, so the check below fails once that many
 			// cars exist.
-			if(bbb!=null&&Havedcar.Count<=AIcarbothnum){
-			Havedcar.Add(bbb);
+			if(aicar!=null&&Havedcar.Count<=AIcarbothnum){
+			Havedcar.Add(aicar);
 			}
 		}
 		// At most one car spawns per frame, 250 units ahead at a random x from -7 to 6.
 		if(Havedcar.Count<=AIcarbothnum){
-			int ccc=Random.Range(0,5);
-			int ddd=Random.Range(-7,7);
-			Instantiate(AIcargroup[ccc],new Vector3(ddd,cars.transform.position.y+1f,cars.transform.position.z+250),Quaternion.identity);
+			int cartype=Random.Range(0,5);
+			int posx=Random.Range(-7,7);
+			Instantiate(AIcargroup[cartype],new Vector3(posx,cars.transform.position.y+1f,cars.transform.position.z+250),Quaternion.identity);
 		}
 	}
 	void AIjiengdengEvent(){
 		if(daojushiyong.jindengIS){
-			GameObject[] aaa=GameObject.FindGameObjectsWithTag("npc");
-			foreach(GameObject golds in aaa){
-				AIcar bbb=golds.GetComponent<AIcar>();
-				if(bbb!=null){
+			GameObject[] npcs=GameObject.FindGameObjectsWithTag("npc");
+			foreach(GameObject npc in npcs){
+				AIcar aicar=npc.GetComponent<AIcar>();
+				if(aicar!=null){
 					// Moves each car further from the centre line, so traffic clears the middle
 					// while the power-up lasts.
-					if(bbb.transform.position.x<0f)
+					if(aicar.transform.position.x<0f)
 					{
-						bbb.transform.Translate(-Vector3.right*Time.deltaTime);	
+						aicar.transform.Translate(-Vector3.right*Time.deltaTime);	
 					}
-					if(bbb.transform.position.x>0f)
+					if(aicar.transform.position.x>0f)
 					{
-						bbb.transform.Translate(Vector3.right*Time.deltaTime);	
+						aicar.transform.Translate(Vector3.right*Time.deltaTime);	
 					}
 				}
 			}
