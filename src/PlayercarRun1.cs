@@ -106,8 +106,8 @@ public class PlayercarRun1 : MonoBehaviour
 		{
 		 if (other.gameObject.tag=="gold")
 		 {
-				GameObject g1=(GameObject)Instantiate(effect[1],other.gameObject.transform.position,Quaternion.identity); 
-				g1.transform.parent=this.transform;
+				GameObject effects=(GameObject)Instantiate(effect[1],other.gameObject.transform.position,Quaternion.identity); 
+				effects.transform.parent=this.transform;
 				Soundctrl.gold.Play ();
 				Destroy(other.gameObject);
 				golds+=10; 
@@ -126,29 +126,29 @@ public class PlayercarRun1 : MonoBehaviour
 			if (other.collider.tag=="baoxiang")
 		    {
 				    Soundctrl.baoxiao.Play();
-				    // Random.Range on ints excludes the upper bound, so i1 is in 1..100: 30% for
-				    // the first item, 30% for the shield, and 40% for the last item.
-				    int i1=Random.Range(1, 101);
-				    if (i1<=30)
+				    // Random.Range on ints excludes the upper bound, so ranband is in 1..100: 30%
+				    // for the first item, 30% for the shield, and 40% for the last item.
+				    int ranband=Random.Range(1, 101);
+				    if (ranband<=30)
 				    {
 					     daojushiyong.JDnum++; 
 						  //飞起动画
-					     GameObject g1= (GameObject)Instantiate(daojuAnimation .daojuhuodeAnimation [1],daojuAnimation .daojuhuodeAnimation [1].transform.position,daojuAnimation .daojuhuodeAnimation [1].transform.rotation);
-					     g1.transform.parent=goldfather .transform ; 
+					     GameObject jindenganim= (GameObject)Instantiate(daojuAnimation .daojuhuodeAnimation [1],daojuAnimation .daojuhuodeAnimation [1].transform.position,daojuAnimation .daojuhuodeAnimation [1].transform.rotation);
+					     jindenganim.transform.parent=goldfather .transform ; 
 					     PlayerPrefs.SetInt("jindengnum",daojushiyong .JDnum);
 				    }
-				   else if (i1>30&i1<=60)
+				   else if (ranband>30&ranband<=60)
 				    {
 						daojushiyong.sheldnum++;
 						// The shield animation spawns at the first item's prefab position, which
 						// is the position shared by all three branches.
-						GameObject g1=(GameObject)Instantiate(daojuAnimation.daojuhuodeAnimation[2],daojuAnimation.daojuhuodeAnimation[1].transform.position,daojuAnimation.daojuhuodeAnimation[1].transform.rotation);
-						g1.transform.parent=goldfather.transform;
+						GameObject sheldanim=(GameObject)Instantiate(daojuAnimation.daojuhuodeAnimation[2],daojuAnimation.daojuhuodeAnimation[1].transform.position,daojuAnimation.daojuhuodeAnimation[1].transform.rotation);
+						sheldanim.transform.parent=goldfather.transform;
 				    }
-				    else if (i1>60)
+				    else if (ranband>60)
 				    {
-					     GameObject g1=(GameObject)Instantiate(daojuAnimation.daojuhuodeAnimation[0],daojuAnimation.daojuhuodeAnimation[1].transform.position,daojuAnimation.daojuhuodeAnimation[1].transform.rotation);
-					     g1.transform.parent=goldfather.transform;
+					     GameObject citieanim=(GameObject)Instantiate(daojuAnimation.daojuhuodeAnimation[0],daojuAnimation.daojuhuodeAnimation[1].transform.position,daojuAnimation.daojuhuodeAnimation[1].transform.rotation);
+					     citieanim.transform.parent=goldfather.transform;
 					     daojushiyong.CTnum++;
 					     PlayerPrefs.SetInt("CTnum",daojushiyong.CTnum);
 				    }
@@ -182,19 +182,19 @@ public class PlayercarRun1 : MonoBehaviour
 					  Handheld.Vibrate ();
 					  colliderNum++; 
 				      IsCamerashake=true;
-					  GameObject g2=(GameObject)Instantiate(effect[7],transform .position ,effect[7].transform.rotation); 
-				      g2.transform.parent=this.gameObject.transform ; 
-				      GameObject g1=(GameObject)Instantiate(goldarr[11]);
-				      g1.transform.parent=goldfather.transform ; 
-					  g1.transform.position =new Vector3(0,0,0);
-				      g1.transform.localScale=new Vector3(0.1957302f,0.05117058f ,0); 
-					  GameObject game1=(GameObject)Instantiate(effect[3]); 
+					  GameObject hiteffect=(GameObject)Instantiate(effect[7],transform .position ,effect[7].transform.rotation); 
+				      hiteffect.transform.parent=this.gameObject.transform ; 
+				      GameObject go=(GameObject)Instantiate(goldarr[11]);
+				      go.transform.parent=goldfather.transform ; 
+					  go.transform.position =new Vector3(0,0,0);
+				      go.transform.localScale=new Vector3(0.1957302f,0.05117058f ,0); 
+					  GameObject colleffect=(GameObject)Instantiate(effect[3]); 
 				    
 					  // The hit effect is only put under the UI panel while lives remain;
 					  // otherwise it stays at the root.
 					  if (carshuxing.lifes>0)
 				      {
-					   game1.transform.parent=GameObject.Find("/UI Root (3D)/Camera/Panel").transform ;
+					   colleffect.transform.parent=GameObject.Find("/UI Root (3D)/Camera/Panel").transform ;
 				      }
 					  	  
 
