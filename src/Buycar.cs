@@ -30,7 +30,7 @@ public class Buycar : MonoBehaviour
     /// Each enum value maps to one unlock flag: car2button sets zhuangtai2, up to car5button
     /// setting zhuangtai5.
     /// </summary>
-    public Buycar.button bT;
+    public button bT;
     public int carvalue = 100;
     void Start()
     {
